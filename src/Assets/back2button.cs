@@ -18,7 +18,7 @@ public class back2button : MonoBehaviour
     }
     public void SwitchScene()
     {
-        SceneManager.LoadScene("role2");
+        SceneManager.LoadScene("rule2");
 
     }
 
