@@ -28,8 +28,8 @@ public static class Program
             var torin = scene.FirstOrDefault(o => o.name == "torin");
             int frames = 1;
             KeyCode? key = null;
-            if (words.Length == 2 && words[0] == "click" && target?.GetComponent<Button>() != null)
-                target.GetComponent<Button>().onClick();
+            if (words.Length == 2 && words[0] == "click" && target?.GetComponent<Button>() is Button clicked)
+                clicked.onClick();
             else if (words.Length == 2 && words[0] == "key" && Enum.TryParse(words[1], out KeyCode pressed))
                 key = pressed;
             else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], CultureInfo.InvariantCulture, out var seconds))
