@@ -22,19 +22,21 @@ public static class Program
         string line;
         while (Application.isPlaying && (line = Console.ReadLine()) != null)
         {
+            // Each command is a verb and a name.
             var words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            var (verb, name) = words.Length == 2 ? (words[0], words[1]) : ("", "");
             var scene = SceneManager.GetActiveScene().GetRootGameObjects();
-            var target = words.Length == 2 ? scene.FirstOrDefault(o => o.name == words[1]) : null;
+            var target = scene.FirstOrDefault(o => o.name == name);
             var torin = scene.FirstOrDefault(o => o.name == "torin");
             int frames = 1;
             KeyCode? key = null;
-            if (words.Length == 2 && words[0] == "click" && target?.GetComponent<Button>() is Button clicked)
+            if (verb == "click" && target?.GetComponent<Button>() is Button clicked)
                 clicked.onClick();
-            else if (words.Length == 2 && words[0] == "key" && Enum.TryParse(words[1], out KeyCode pressed))
+            else if (verb == "key" && Enum.TryParse(name, out KeyCode pressed))
                 key = pressed;
-            else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], CultureInfo.InvariantCulture, out var seconds))
+            else if (verb == "wait" && float.TryParse(name, CultureInfo.InvariantCulture, out var seconds))
                 frames = (int)Math.Round(seconds / DeltaTime);
-            else if (words.Length == 2 && words[0] == "hit" && target != null && torin != null)
+            else if (verb == "hit" && target != null && torin != null)
                 torin.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = target });
             else
             {
