@@ -62,8 +62,8 @@ public static class Program
     {
         "title" => [Clickable<titleCon>("title", s => s.SwotchScene)],
         "gamestart" => [StartButton(), Clickable<rulebutton>("rule", s => s.SwitchScene), Clickable<ExitButton>("exit", s => s.EndGame)],
-        "role1" => [Clickable<rule2button>("next", s => s.SwitchScene), Clickable<backtitle>("title", s => s.SwitchScene)],
-        "rule2" => [Clickable<role3button>("next", s => s.SwitchScene), Clickable<BackButtton>("back", s => s.SwitchScene)],
+        "role1" => [Clickable<Torule2button>("next", s => s.SwitchScene), Clickable<backtitle>("title", s => s.SwitchScene)],
+        "rule2" => [Clickable<Tooru3button>("next", s => s.SwitchScene), Clickable<BackButtton1>("back", s => s.SwitchScene)],
         "rule3" => [Clickable<back2button>("back", s => s.SwitchScene), Clickable<backtitle>("title", s => s.SwitchScene)],
         "SampleScene" => SampleScene(),
         "GameOver" => [Clickable<retryCon>("retry", s => s.SwitchScene), Clickable<backtitle>("title", s => s.SwitchScene)],
@@ -81,7 +81,7 @@ public static class Program
         var jump = new GameObject("jump");
         jump.AddComponent<Button>().onClick = controller.PushButton;
         return [torin, jump, Mover<timeout>("timeout", -10, 0, 0.125f),
-            Generator<NewBehaviourScript>("gameover", -3), Generator<field2gene>("gameover", -2),
+            Generator<fieldgenerator>("gameover", -3), Generator<field2gene>("gameover", -2),
             Generator<field3gene>("gameover", -1), Generator<field4gene>("gameover", 0),
             Generator<deathwallgene>("gameover", 1), Generator<timeoutgene>("timeout", 2), Generator<boostgene>("okura", 3)];
     }

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 
 
-public class BackButtton : MonoBehaviour
+public class BackButtton1 : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class rule2button : MonoBehaviour
+public class Torule2button : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()

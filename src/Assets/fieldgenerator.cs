@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 
-public class NewBehaviourScript : MonoBehaviour
+public class fieldgenerator : MonoBehaviour
 {
     [SerializeField]
     field fieldPrefab;
