@@ -118,12 +118,12 @@ public static class Program
         return obj;
     }
 
-    // Adds a script with each public AudioClip field set to a blank clip named after the field.
+    // Adds a script with each public AudioClip field set to a blank half-second clip named after the field.
     static T Add<T>(GameObject obj) where T : Component, new()
     {
         var script = obj.AddComponent<T>();
         foreach (var clip in typeof(T).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
-            clip.SetValue(script, new AudioClip(clip.Name));
+            clip.SetValue(script, new AudioClip(clip.Name, 0.5f));
         return script;
     }
 

@@ -21,9 +21,10 @@ public class GameTests
     [Fact]
     public void TitleAndStartLeadToTheGameWithTheJumpClip()
     {
-        var lines = Play("click title", "click start");
-        Assert.Equal(["title", "gamestart", "SampleScene"], Scenes(lines));
-        Assert.Equal("play jump", lines[^2]);
+        // The scene changes once the clip has played, for the change destroys its source.
+        var lines = Play("click title", "click start", "wait 0.5");
+        Assert.Equal(["title", "gamestart", "gamestart", "SampleScene"], Scenes(lines));
+        Assert.Equal("play jump", lines[^3]);
     }
 
     [Fact]
@@ -42,11 +43,11 @@ public class GameTests
     [Fact]
     public void SpaceAndTheJumpButtonLiftTheBird()
     {
-        var space = Play("click title", "click start", "key Space");
+        var space = Play("click title", "click start", "wait 0.5", "key Space");
         Assert.Contains("torin (0.00, 0.00, 0.00) velocity (0.00, 0.00, 0.00)", space[^3]);
         Assert.Equal("play jump", space[^2]);
         Assert.Contains("torin (0.00, 0.00, 0.00) velocity (0.00, 10.00, 0.00)", space[^1]);
-        var button = Play("click title", "click start", "click jump");
+        var button = Play("click title", "click start", "wait 0.5", "click jump");
         Assert.Contains("velocity (0.00, 0.00, 0.00)", button[^2]);
         Assert.Contains("velocity (0.00, 10.00, 0.00)", button[^1]);
     }
@@ -54,7 +55,7 @@ public class GameTests
     [Fact]
     public void GeneratorsSpawnAtTheirPositionOnTheirPeriods()
     {
-        var lines = Play(new[] { "click title", "click start" }.Concat(Enumerable.Repeat("wait 1", 60)).ToArray())[^60..];
+        var lines = Play(new[] { "click title", "click start", "wait 0.5" }.Concat(Enumerable.Repeat("wait 1", 60)).ToArray())[^60..];
         var generators = new[] { ("gameover", -3, 2), ("gameover", -2, 4), ("gameover", -1, 5), ("gameover", 0, 7), ("gameover", 1, 40), ("timeout", 2, 10), ("okura", 3, 60) };
         for (int second = 1; second <= 60; second++)
             foreach (var (name, y, period) in generators)
@@ -64,7 +65,7 @@ public class GameTests
     [Fact]
     public void ObstaclesMoveLeftUntilPastTheEdgeAndTheTimeoutMovesRight()
     {
-        var lines = Play("click title", "click start", "wait 6.375", "key Escape");
+        var lines = Play("click title", "click start", "wait 0.5", "wait 6.375", "key Escape");
         Assert.Contains("gameover (-11.95, -3.00, 0.00)", lines[^2]);
         Assert.Contains("timeout (-9.20, 0.00, 0.00)", lines[^2]);
         Assert.DoesNotContain("(-12.", lines[^1]);
@@ -73,8 +74,9 @@ public class GameTests
     [Fact]
     public void HittingAnObstacleEndsTheGameAndRetryStartsAgain()
     {
-        var lines = Play("click title", "click start", "wait 2", "hit gameover", "click retry", "hit timeout", "click title", "click start", "hit torin");
-        Assert.Equal(["title", "gamestart", "SampleScene", "SampleScene", "GameOver", "SampleScene", "GameOver", "gamestart", "SampleScene", "SampleScene"], Scenes(lines));
+        // GameOver follows once the death sound has played.
+        var lines = Play("click title", "click start", "wait 0.5", "wait 2", "hit gameover", "wait 0.5", "click retry", "hit timeout", "wait 0.5", "click title", "click start", "wait 0.5", "hit torin");
+        Assert.Equal(["title", "gamestart", "gamestart", "SampleScene", "SampleScene", "SampleScene", "GameOver", "SampleScene", "SampleScene", "GameOver", "gamestart", "gamestart", "SampleScene", "SampleScene"], Scenes(lines));
         Assert.Equal(2, lines.Count(l => l == "play deth"));
         Assert.Equal("当たってる", lines[^2]);
     }
@@ -82,7 +84,7 @@ public class GameTests
     [Fact]
     public void OkuraClearsTheGameAndItsTextMovesRightUntilGone()
     {
-        var lines = Play("click title", "click start", "wait 60", "hit okura", "wait 7", "wait 1", "click title");
+        var lines = Play("click title", "click start", "wait 0.5", "wait 60", "hit okura", "wait 7", "wait 1", "click title");
         Assert.Equal(["SampleScene", "gameclear", "gameclear", "gameclear", "gamestart"], Scenes(lines)[^5..]);
         Assert.DoesNotContain("play deth", lines);
         Assert.Contains("text (701.56, 0.00, 0.00)", lines[^3]);

@@ -30,19 +30,25 @@ public class atarihantei : MonoBehaviour
         {
             audioSource.PlayOneShot(deth);
             rb2D.velocity = new Vector3(0f, 0f, 0f);
-            SceneManager.LoadScene("GameOver");
+            Invoke(nameof(GameOver), deth.length);
         }
         else if (other.gameObject.name == "timeout")
         {
             audioSource.PlayOneShot(deth);
             rb2D.velocity = new Vector3(0f, 0f, 0f);
-            SceneManager.LoadScene("GameOver");
+            Invoke(nameof(GameOver), deth.length);
         }
         else if (other.gameObject.name == "okura")
         {
             SceneManager.LoadScene("gameclear");
         }
 
+    }
+
+    // After the death sound has played: the scene change destroys the audio source.
+    void GameOver()
+    {
+        SceneManager.LoadScene("GameOver");
     }
 
 }

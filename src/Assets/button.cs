@@ -19,8 +19,14 @@ public class button : MonoBehaviour
     }
     public void SwitchScene()
     {
-        SceneManager.LoadScene("SampleScene");
         audioSource.PlayOneShot(jump);
+        Invoke(nameof(LoadSampleScene), jump.length);
 
+    }
+
+    // After the sound has played: the scene change destroys the audio source.
+    void LoadSampleScene()
+    {
+        SceneManager.LoadScene("SampleScene");
     }
 }

@@ -95,7 +95,11 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
-    public class MonoBehaviour : Component { }
+    public class MonoBehaviour : Component
+    {
+        // Calls the method of that name after time seconds, unless its object has left the active scene by then.
+        public void Invoke(string methodName, float time) => Time.invokes.Add((this, methodName, Time.time + time));
+    }
 
     public class Rigidbody2D : Component
     {
@@ -105,8 +109,9 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public string name;
+        public float length { get; }
 
-        public AudioClip(string name) { this.name = name; }
+        public AudioClip(string name, float length) { this.name = name; this.length = length; }
     }
 
     public class AudioSource : Component
@@ -132,11 +137,14 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; private set; }
+        internal static float time;
+        internal static List<(MonoBehaviour target, string methodName, float due)> invokes = new List<(MonoBehaviour, string, float)>();
 
-        // One frame of the active scene: Start once to each new object, then Update to every live one.
+        // One frame of the active scene: Start once to each new object, Update to every live one, then the due invokes.
         public static void RunFrame(float deltaTime, KeyCode? keyDown = null)
         {
             Time.deltaTime = deltaTime;
+            time += deltaTime;
             Input.keyDown = keyDown;
             var objects = SceneManager.GetActiveScene().objects;
             foreach (var obj in objects.Where(o => !o.started).ToList())
@@ -147,6 +155,12 @@ namespace UnityEngine
             foreach (var obj in objects.ToList())
                 if (objects.Contains(obj))
                     obj.SendMessage("Update");
+            foreach (var invoke in invokes.Where(i => i.due <= time).ToList())
+            {
+                invokes.Remove(invoke);
+                if (SceneManager.GetActiveScene().objects.Contains(invoke.target.gameObject))
+                    invoke.target.gameObject.SendMessage(invoke.methodName);
+            }
             Input.keyDown = null;
         }
     }
