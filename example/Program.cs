@@ -63,7 +63,7 @@ public static class Program
         "title" => [Clickable<titleCon>("title", s => s.SwotchScene)],
         "gamestart" => [StartButton(), Clickable<rulebutton>("rule", s => s.SwitchScene), Clickable<ExitButton>("exit", s => s.EndGame)],
         "role1" => [Clickable<Torule2button>("next", s => s.SwitchScene), Clickable<backtitle>("title", s => s.SwitchScene)],
-        "rule2" => [Clickable<Tooru3button>("next", s => s.SwitchScene), Clickable<BackButtton1>("back", s => s.SwitchScene)],
+        "rule2" => [Clickable<Torule3button>("next", s => s.SwitchScene), Clickable<BackButtton1>("back", s => s.SwitchScene)],
         "rule3" => [Clickable<back2button>("back", s => s.SwitchScene), Clickable<backtitle>("title", s => s.SwitchScene)],
         "SampleScene" => SampleScene(),
         "GameOver" => [Clickable<retryCon>("retry", s => s.SwitchScene), Clickable<backtitle>("title", s => s.SwitchScene)],

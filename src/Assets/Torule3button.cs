@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class Tooru3button : MonoBehaviour
+public class Torule3button : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()
